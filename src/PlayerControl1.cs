@@ -20,6 +20,7 @@ public class PlayerControl1 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         score1 = 0;
+        checkPlayer1Collide = false;
 	}
 	
 	// Update is called once per frame

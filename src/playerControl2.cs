@@ -19,6 +19,7 @@ public class playerControl2 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         score2 = 0;
+        checkPlayer2Collide = false;
 	}
 	
 	// Update is called once per frame
