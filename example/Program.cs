@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -91,6 +92,7 @@ public static class Program
             if (o.GetComponent<SpriteRenderer>() is { enabled: false }) line += " hidden";
             Console.WriteLine(line);
         }
+        foreach (var banner in BannerView.onScreen) Console.WriteLine("banner " + banner);
     }
 
     /// <summary>Builds the named scene as the editor's scene file would.</summary>

@@ -58,4 +58,9 @@ public class GameManager : MonoBehaviour {
         Time.timeScale = 1;
         pausmenu.SetActive(false);
     }
+
+    void OnDestroy()
+    {
+        interstitial.Destroy();
+    }
 }

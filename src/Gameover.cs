@@ -53,4 +53,9 @@ public class Gameover : MonoBehaviour {
         // Freezes play behind the panel until Restart resets it.
         Time.timeScale = 0;
     }
+
+    void OnDestroy()
+    {
+        interstitial.Destroy();
+    }
 }

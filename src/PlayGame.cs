@@ -41,6 +41,13 @@ public class PlayGame : MonoBehaviour {
         }
     }
 
+    void OnDestroy()
+    {
+        // The ads are native objects that outlive the scene, so each scene load would add another.
+        bannerStart.Destroy();
+        interstitial.Destroy();
+    }
+
     public void Play ()
     {
         // Scene names passed to LoadLevel must match scenes included in the build.

@@ -35,7 +35,7 @@ public class PlayerControl : MonoBehaviour {
         {
             score++;
             scoreText.text = string.Format("{0:0}", score);
-            PlayerPrefs.SetFloat("Score", score);
+            PlayerPrefs.SetFloat("Score", Mathf.Max(score, PlayerPrefs.GetFloat("Score")));
             poinSetter = false;
 
         }

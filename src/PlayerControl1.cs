@@ -38,8 +38,8 @@ public class PlayerControl1 : MonoBehaviour {
         {
             score1++;
             scoreText.text = string.Format("{0:0}", score1);
-            // Writes the same "Score" key that the other player scripts write.
-            PlayerPrefs.SetFloat("Score", score1);
+            // Keeps the best score under the same "Score" key that the other player scripts write.
+            PlayerPrefs.SetFloat("Score", Mathf.Max(score1, PlayerPrefs.GetFloat("Score")));
             poinSetter = false;
 
         }

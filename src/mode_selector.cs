@@ -26,6 +26,11 @@ public class mode_selector : MonoBehaviour {
             adbool = false;
         }
     }
+
+    void OnDestroy()
+    {
+        interstitial.Destroy();
+    }
     public void singlePlayer()
     {
         Application.LoadLevel("CharacterSelection");

@@ -37,8 +37,8 @@ public class playerControl2 : MonoBehaviour {
         {
             score2++;
             scoreText.text = string.Format("{0:0}", score2);
-            // Writes the same "Score" key that the other player scripts write.
-            PlayerPrefs.SetFloat("Score", score2);
+            // Keeps the best score under the same "Score" key that the other player scripts write.
+            PlayerPrefs.SetFloat("Score", Mathf.Max(score2, PlayerPrefs.GetFloat("Score")));
             poinSetter = false;
 
         }

@@ -19,11 +19,14 @@ namespace UnityEngine.SceneManagement
         /// <summary>Loads the scene at the start of the next frame.</summary>
         public static void LoadScene(string sceneName) => pending = sceneName;
 
-        /// <summary>One frame: a pending scene load, then Start where due, Update, and due Invokes.</summary>
+        /// <summary>One frame: a pending scene load (OnDestroy for the old scene), then Start where due, Update, and due Invokes.</summary>
         public static void Frame()
         {
             if (pending != null)
             {
+                // Unity calls OnDestroy on the unloaded scene's scripts that had started.
+                foreach (var script in objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(s => s.started).ToList())
+                    script.Call("OnDestroy");
                 objects.Clear();
                 MonoBehaviour.invokes.Clear();
                 name = pending;

@@ -19,6 +19,7 @@ public class JobTests
         File.Delete(PlayerPrefs.file);
         Time.timeScale = 1;
         AudioListener.pause = false;
+        GoogleMobileAds.Api.BannerView.onScreen.Clear();
     }
 
     static string Play(params string[] commands)
@@ -55,6 +56,14 @@ public class JobTests
     }
 
     [Fact]
+    public void TheMenuBannerLeavesWithTheMenu()
+    {
+        var shows = Shows(Play("tap Play", "show", "tap Back", "show"));
+        Assert.DoesNotMatch("(?m)^banner ", shows[0]);
+        Assert.Single(Regex.Matches(shows[1], "(?m)^banner YOUR_ADMOB_BANNER_ID$"));
+    }
+
+    [Fact]
     public void ModeSelectionLeadsToEachSceneAndShowsOneInterstitial()
     {
         var output = Play("tap Play", "wait 1", "tap Back", "tap Play", "tap Two", "tap MainMenu", "tap Play", "tap Single");
@@ -71,6 +80,15 @@ public class JobTests
         Assert.Contains("refused: Character4 is locked", output);
         Assert.Equal("Scene1", Scenes(output).Last());
         Assert.Equal(3, PlayerPrefs.GetInt("CharacterSelected"));
+    }
+
+    [Fact]
+    public void ALowerScoreInALaterGameKeepsCharactersUnlocked()
+    {
+        var show = Shows(Play(ToScene1, "wait 3", "hit Player Coin(Clone)", "wait 2", "hit Player Coin(Clone)", "tap MainMenu",
+            ToScene1, "wait 3", "hit Player Coin(Clone)", "tap MainMenu", "tap Play", "tap Single", "show"))[0];
+        Assert.Contains("\nCharacter2\n", show);
+        Assert.Equal(2, PlayerPrefs.GetFloat("Score"));
     }
 
     [Theory]
